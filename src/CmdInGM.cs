@@ -28,7 +28,10 @@ namespace CmdInGM
 
                 _console.OutputDataReceived += (sender, e) =>
                 {
-                    _builder.AppendLine(e.Data);
+                    lock (_builder)
+                    {
+                        _builder.AppendLine(e.Data);
+                    }
                 };
 
                 _console.Start();
@@ -50,9 +53,12 @@ namespace CmdInGM
 
         public string ReadOutput()
         {
-            string output = _builder.ToString();
-            _builder.Clear();
-            return output;
+            lock (_builder)
+            {
+                string output = _builder.ToString();
+                _builder.Clear();
+                return output;
+            }
         }
 
         public double WriteInput(string input)

@@ -10,14 +10,15 @@ namespace CmdInGM
         {
             Cmd cmd = new Cmd();
             Assert.Equal(1, cmd.StartCmd());
-            Assert.Equal(1, cmd.WriteInput("echo hello"));
+            Assert.Equal(1, cmd.WriteInput("seq 99999; echo hello"));
             string output = "";
-            for (int i = 0; i < 50 && !output.Contains("hello"); i++)
+            for (int i = 0; i < 5000 && !output.Contains("hello"); i++)
             {
-                Thread.Sleep(100);
+                Thread.Sleep(1);
                 output += cmd.ReadOutput();
             }
             Assert.Contains("hello", output);
+            Assert.Equal(100001, output.Split('\n').Length);
             Assert.Equal("", cmd.ReadOutput());
             Assert.Equal(1, cmd.StopCmd());
         }
