@@ -17,7 +17,6 @@ namespace CmdInGM
             try
             {
                 _builder = new StringBuilder();
-                _builder.Clear();
 
                 _console = new Process();
                 _console.StartInfo.UseShellExecute = false;
